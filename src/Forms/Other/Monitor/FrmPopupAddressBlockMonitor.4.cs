@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+using System.Windows.Forms;
+using Garretor.CIM.Common.CCLink;
+using Garretor.CIM.Entities.Monitor;
+using Garretor.Extensions.Windows.Forms;
+
+namespace Garretor.CIM.UI.Forms.Other.Monitor
+{
+    public partial class FrmPopupAddressBlockMonitor<TtriggerBlock> : FrmPopupBase
+        where TtriggerBlock : ITriggerBlock
+    {
+        public void RefreshSelectBlock(string blockType, Type type, KeyValuePair<string, PropertyInfo> Address)
+        {
+            var obj = Address.Value.GetValue(CimManagerIntance.CimAddresses);
+
+            // Fields are shown reversed for "LTM" blocks unless the address name contains
+            // "COMMAND", and for "MTL" blocks only when it does; any other block type is never
+            // reversed.
+            var reverseEnable = false;
+            switch (blockType)
+            {
+                case "LTM":
+                    if (!Address.Key.ToUpper().Contains("COMMAND")) reverseEnable = true;
+                    break;
+                case "MTL":
+                    if (Address.Key.ToUpper().Contains("COMMAND")) reverseEnable = true;
+                    break;
+            }
+
+            tvBlockEvent.BeginUpdate();
+            tvBlockData.BeginUpdate();
+
+            var index = 0;
+            if (Address.Value.PropertyType.IsArray)
+            {
+                var ArrayIndex = 1;
+                // obj is treated as dynamic here, so iterating it relies on the array property
+                // value; ArrayIndex starts at 1 so each element gets a one-based position.
+                foreach (var item in obj)
+                {
+                    // プロパティ情報を取得
+                    foreach (var member in item.GetType().GetProperties())
+                    {
+                        (TreeNode[], TreeNode[]) result = BuildTreeView(type, member, item, ArrayIndex, reverseEnable);
+                        // Each element updates the top-level node at the same position, so both
+                        // trees must already hold at least as many root nodes as the array has
+                        // elements.
+                        foreach (var eventnode in result.Item1)
+                        {
+                            TreeNodeTextSet(tvBlockEvent.Nodes[index], eventnode);
+                        }
+
+                        foreach (var datanode in result.Item2)
+                        {
+                            TreeNodeTextSet(tvBlockData.Nodes[index], datanode);
+                        }
+                    }
+
+                    ArrayIndex++;
+                    index++;
+                }
+            }
+            else
+            {
+                foreach (var member in obj.GetType().GetProperties())
+                {
+                    (TreeNode[], TreeNode[]) result = BuildTreeView(type, member, obj, 0, reverseEnable);
+                    foreach (var eventnode in result.Item1)
+                    {
+                        TreeNodeTextSet(tvBlockEvent.Nodes[index], eventnode);
+                    }
+
+                    foreach (var datanode in result.Item2)
+                    {
+                        TreeNodeTextSet(tvBlockData.Nodes[index], datanode);
+                    }
+                }
+
+                index++;
+            }
+
+            tvBlockEvent.EndUpdate();
+            tvBlockData.EndUpdate();
+        }
+
+        /// <summary>
+        /// Copies text leaf by leaf; Origin must mirror Target's shape at every level, since
+        /// children are matched by index.
+        /// </summary>
+        private void TreeNodeTextSet(TreeNode Target, TreeNode Origin)
+        {
+            for (var i = 0; i < Target.Nodes.Count; i++)
+            {
+                if (Target.Nodes[i].Nodes.Count > 0)
+                    TreeNodeTextSet(Target.Nodes[i], Origin.Nodes[i]);
+                else Target.Nodes[i].Text = Origin.Nodes[i].Text;
+            }
+        }
+
+        public object? BlockDataReflect(Type type, object cimaddress)
+        {
+            object? result = null;
+            MethodInfo[] Methods = CimManagerIntance.Communicator.GetType().GetMethods();
+            var FilterMethods = Methods.Where(x => x.Name == "GetData").ToArray();
+            // Takes the first public "GetData" overload found; with several overloads, which one
+            // is picked depends on reflection order.
+            var method = FilterMethods.FirstOrDefault();
+            var trueMethod = method.MakeGenericMethod(type);
+            return result = trueMethod.Invoke(CimManagerIntance.Communicator, new object[] { cimaddress });
+        }
+    }
+}
