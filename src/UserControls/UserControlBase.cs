@@ -12,6 +12,11 @@ namespace Garretor.CIM.UI.UserControls
     /// </summary>
     public class UserControlBase : ThemeUserControl
     {
+        public UserControlBase()
+        {
+            InitializeComponent();
+        }
+
         public void MessageBoxInfo(IWin32Window owner, string str)
         {
             // Info and warning share the same caption and differ only in icon; error uses its own
