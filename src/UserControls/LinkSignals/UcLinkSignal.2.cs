@@ -1,4 +1,5 @@
 using Garretor.CIM.Entities.LinkSignals.Enums;
+using Garretor.CIM.Languages;
 using Garretor.CIM.Managers.LinkSignals;
 using Garretor.Windows;
 using System;
@@ -29,6 +30,7 @@ namespace Garretor.CIM.UI.UserControls.LinkSignals
         {
             _linkSignalManager = linkSignalManager;
             InitializeComponent();
+            LanguageHelper.Instance.LanguageChanged += Languager_LanguageChanged;
         }
 
         protected override void OnLoad(EventArgs e)

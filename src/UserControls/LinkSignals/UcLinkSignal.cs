@@ -1,4 +1,5 @@
 using Garretor.CIM.Entities.LinkSignals.Enums;
+using Garretor.CIM.Languages;
 using Garretor.CIM.Managers.LinkSignals;
 using Garretor.Windows;
 using System;
@@ -19,6 +20,7 @@ namespace Garretor.CIM.UI.UserControls.LinkSignals
         {
             _linkSignalManager = linkSignalManager;
             InitializeComponent();
+            LanguageHelper.Instance.LanguageChanged += Languager_LanguageChanged;
         }
 
         /// <summary>
