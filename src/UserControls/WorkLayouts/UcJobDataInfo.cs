@@ -1,5 +1,6 @@
 using Garretor.CIM.Managers.WorkLayouts;
 using Garretor.CIM.Entities.WorkLayouts;
+using Garretor.CIM.Languages;
 using Garretor.CIM.UI.Forms;
 using Garretor.Windows;
 using System;
@@ -79,6 +80,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
 
             this.SetDoubleBuffered(true);
             LoadLocalize();
+            LanguageHelper.Instance.LanguageChanged += Languager_LanguageChanged;
         }
 
         private void Languager_LanguageChanged(object sender, EventArgs e)

@@ -1,7 +1,7 @@
 using Garretor.CIM.Entities.WorkLayouts;
 using Garretor.CIM.Managers.WorkLayouts;
 using Garretor.CIM.UI.Forms;
-using Garretor.Comm;
+using Garretor.Windows;
 using Microsoft.Extensions.Hosting;
 using System;
 using System.Drawing;

@@ -1,4 +1,5 @@
 using Garretor.CIM.Entities.WorkLayouts;
+using Garretor.CIM.Languages;
 using Garretor.CIM.Managers.WorkLayouts;
 using Garretor.CIM.UI.Forms;
 using Garretor.Windows;
@@ -44,6 +45,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             this._workLayoutConfig = workLayoutsManager.GetWorkLayoutConfig();
             InitializeComponent();
             InitTableLayoutPanel();
+            LanguageHelper.Instance.LanguageChanged += Languager_LanguageChanged;
         }
         /// <summary>
         /// 初始化TableLayoutPanel
