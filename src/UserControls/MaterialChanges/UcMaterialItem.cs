@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Garretor.CIM.Entities;
 using Garretor.CIM.Entities.MaterialChanges;
+using Garretor.CIM.Languages;
 using Garretor.CIM.UI.Forms.MaterialChanges;
 using Garretor.Windows;
 
@@ -38,6 +39,7 @@ namespace Garretor.CIM.UI.UserControls.MaterialChanges
         public UcMaterialItem(int index, string location)
         {
             InitializeComponent();
+            LanguageHelper.Instance.LanguageChanged += Languager_LanguageChanged;
             this.PositionIndex = index;
             this.PositionName = location;
             var rowindex = 1;
