@@ -63,7 +63,7 @@ namespace Garretor.CIM.UI.Tests
                     manager.RaiseStatusChanged(new SteelUsing { PositionNumber = 4, Grade = "SPCC", LotNo = "L-09", Weight = 2 });
                     manager.RaiseStatusChanged(new SteelUsing { PositionNumber = 9, Grade = "X" });
                 }).Wait();
-                Ui.Pump(20);
+                Ui.Pump();
 
                 var cards = Cards(list);
                 Assert.Equal(new[] { "SPCC", "L-09", "2" }, Values(cards[3]));

@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Garretor.CIM.UI.Tests
@@ -10,6 +12,8 @@ namespace Garretor.CIM.UI.Tests
     {
         public static Form Show(Control control, int width = 900, int height = 600)
         {
+            // A host's UI thread runs the controls' awaits on this context.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var form = new Form { Width = width, Height = height };
             control.Dock = DockStyle.Fill;
             form.Controls.Add(control);
@@ -18,12 +22,32 @@ namespace Garretor.CIM.UI.Tests
             return form;
         }
 
-        public static void Pump(int times = 5)
+        /// <summary>
+        /// Pumps messages for a while, so queued work and short awaits complete.
+        /// </summary>
+        public static void Pump(int milliseconds = 50)
         {
-            for (var i = 0; i < times; i++)
+            var watch = Stopwatch.StartNew();
+            do
             {
                 Application.DoEvents();
+                Thread.Sleep(1);
             }
+            while (watch.ElapsedMilliseconds < milliseconds);
+        }
+
+        /// <summary>
+        /// Pumps messages until the condition holds, for at most five seconds.
+        /// </summary>
+        public static void PumpUntil(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Pump();
         }
 
         public static T Field<T>(object owner, string name)

@@ -1,9 +1,9 @@
 using Garretor.CIM.Broadcast;
 using Garretor.CIM.DFS;
 using Garretor.CIM.DFS.Storage.DatabaseStore;
+using Garretor.CIM.Languages;
 using Garretor.CIM.Utils;
 using Garretor.CIM.UI.Forms.DFS;
-using Garretor.Repositories;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,6 +37,7 @@ namespace Garretor.CIM.UI.UserControls.DFS
         public UcDFSServerRecords()
         {
             InitializeComponent();
+            LanguageHelper.Instance.LanguageChanged += Languager_LanguageChanged;
             // Without persist options the cleanup-interval hint has no numbers to fill in, so it
             // is hidden.
             if (DfsRuntime.FilePersistOptions is not null)
@@ -80,8 +81,8 @@ namespace Garretor.CIM.UI.UserControls.DFS
 
             // The start defaults to midnight today and the end to midnight tomorrow. Time of day
             // is dropped by round-tripping through the short date string.
-            StartDateTextBox.Text = Convert.ToDateTime(_now.ToShortDateString()).ToString();
-            EndDateTextBox.Text = Convert.ToDateTime(_now.AddDays(1).ToShortDateString()).ToString();
+            StartDateTextBox.Value = Convert.ToDateTime(_now.ToShortDateString());
+            EndDateTextBox.Value = Convert.ToDateTime(_now.AddDays(1).ToShortDateString());
             // Maps each DfsStatus description to its int value. CellFormatting reverses this
             // lookup to show the description.
             _dfsStatusList = EnumerationUtils.ToDescriptionDictionary<DfsStatus, int>();
@@ -117,9 +118,9 @@ namespace Garretor.CIM.UI.UserControls.DFS
 
         private void RefreshPagerUiInfomation()
         {
-            PageIndexLabel.Text = string.Format(PageIndexLabel.Text, _pageIndex);
-            PageSizeLabel.Text = string.Format(PageSizeLabel.Text, _pageSize);
-            TotalCountLabel.Text = string.Format(TotalCountLabel.Text, _recordCount);
+            PageIndexLabel.Text = $"第{_pageIndex}页";
+            PageSizeLabel.Text = $"每页{_pageSize}条";
+            TotalCountLabel.Text = $"共{_recordCount}条";
         }
 
         private void SearchButton_Click(object sender, EventArgs e)
@@ -276,7 +277,7 @@ namespace Garretor.CIM.UI.UserControls.DFS
             }
 
             // Only cells whose formatted text is "本地文件" open the dialog. CellFormatting produces
-            // that text for the LocalFile column.
+            // that text for the LocalFilePath column.
             if (columnValue != "本地文件")
             {
                 return;
@@ -298,7 +299,7 @@ namespace Garretor.CIM.UI.UserControls.DFS
                         .FirstOrDefault(q => q.Value == (int)e.Value).Key;
                 }
             }
-            else if (DataGridView.Columns[e.ColumnIndex].DataPropertyName == "LocalFile")
+            else if (DataGridView.Columns[e.ColumnIndex].DataPropertyName == "LocalFilePath")
             {
                 e.Value = "本地文件";
             }
