@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Threading;
 using System.Windows.Forms;
 using Garretor.CIM.UI.Tests.Fakes;
 using Garretor.CIM.UI.UserControls.MaterialChanges;
@@ -58,11 +58,13 @@ namespace Garretor.CIM.UI.Tests
             var (form, list) = ShowList(manager);
             using (form)
             {
-                Task.Run(() =>
+                var worker = new Thread(() =>
                 {
                     manager.RaiseStatusChanged(new SteelUsing { PositionNumber = 4, Grade = "SPCC", LotNo = "L-09", Weight = 2 });
                     manager.RaiseStatusChanged(new SteelUsing { PositionNumber = 9, Grade = "X" });
-                }).Wait();
+                });
+                worker.Start();
+                worker.Join();
                 Ui.Pump();
 
                 var cards = Cards(list);

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using Garretor.CIM.Common;
 using Garretor.CIM.Entities;
-using Garretor.CIM.Entities.Support;
-using Garretor.CIM.Entities.enums;
 using Garretor.CIM.Entities.Monitor;
 using Garretor.Comms;
 using Garretor.Comms.Accessors;
-using Garretor.Extensions.Windows.Forms;
 
 namespace Garretor.CIM.UI.Forms.Other.Monitor
 {

@@ -1,8 +1,4 @@
-using Garretor.CIM.Common.CCLink;
-using Garretor.CIM.Entities.Attributes;
 using Garretor.CIM.Entities.Monitor;
-using Garretor.CIM.UI.Forms.Other.Monitor.Base;
-using Garretor.Core;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text.Json;
 using System.Windows.Forms;
-using Garretor.CIM.Common.CCLink;
 using Garretor.CIM.Entities.Monitor;
-using Garretor.Extensions.Windows.Forms;
 
 namespace Garretor.CIM.UI.Forms.Other.Monitor
 {
@@ -101,7 +99,7 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
             }
         }
 
-        public object? BlockDataReflect(Type type, object cimaddress)
+        public dynamic BlockDataReflect(Type type, object cimaddress)
         {
             object? result = null;
             MethodInfo[] Methods = CimManagerIntance.Communicator.GetType().GetMethods();

@@ -5,15 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
-using Garretor.CIM.Common;
 using Garretor.CIM.Entities.Monitor;
-using Garretor.CIM.Repository.Base;
-using Garretor.CIM.Repository.LTM;
-using Garretor.CIM.Repository.MTL;
-using Garretor.CIM.UI.Forms.Base;
-using Garretor.Core.Components;
-using Garretor.Extensions.Windows.Forms;
-using Garretor.Windows.Forms.Components.LoadingForm;
 
 using Microsoft.Extensions.Hosting;
 
