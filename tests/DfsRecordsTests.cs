@@ -58,6 +58,17 @@ namespace Garretor.CIM.UI.Tests
             }
         }
 
+        private static void Execute(string sql)
+        {
+            using (var connection = new SqliteConnection($"Data Source={Path.GetFullPath(DFSDatabaseManager.FileName)}"))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
+        }
+
         private static T Get<T>(Control view, string name) => Ui.Field<T>(view, name);
         private static DataGridView Grid(Control view) => Get<DataGridView>(view, "DataGridView");
 
@@ -95,6 +106,19 @@ namespace Garretor.CIM.UI.Tests
                 Assert.Equal(500, Grid(view).Rows.Count);
                 Assert.Equal("第2页", Get<Label>(view, "PageIndexLabel").Text);
                 Assert.True(next.Enabled);
+
+                // Exactly one page of records is one page; no records is still page 1.
+                Execute("DELETE FROM DfsRecords WHERE Id BETWEEN 1001 AND 1203");
+                foreach (var (panel, count) in new[] { ("P1", "共500条"), ("P3", "共0条") })
+                {
+                    Get<TextBox>(view, "JobIdTextBox").Text = panel;
+                    Get<Button>(view, "SearchButton").PerformClick();
+                    Ui.Pump();
+                    Assert.Equal(count, Get<Label>(view, "TotalCountLabel").Text);
+                    Assert.Equal("第1页", Get<Label>(view, "PageIndexLabel").Text);
+                    Assert.False(next.Enabled);
+                    Assert.False(Get<Button>(view, "PreButton").Enabled);
+                }
             }
         }
 

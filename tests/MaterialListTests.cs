@@ -52,7 +52,7 @@ namespace Garretor.CIM.UI.Tests
         }
 
         [Fact]
-        public void StatusChanged_from_another_thread_fills_its_card_only()
+        public void StatusChanged_from_another_thread_shows_the_latest_record_on_its_card_only()
         {
             var manager = new FakeMaterialUsingManager();
             var (form, list) = ShowList(manager);
@@ -62,13 +62,14 @@ namespace Garretor.CIM.UI.Tests
                 {
                     manager.RaiseStatusChanged(new SteelUsing { PositionNumber = 4, Grade = "SPCC", LotNo = "L-09", Weight = 2 });
                     manager.RaiseStatusChanged(new SteelUsing { PositionNumber = 9, Grade = "X" });
+                    manager.RaiseStatusChanged(new SteelUsing { PositionNumber = 4, Grade = "Q345", Weight = 3 });
                 });
                 worker.Start();
                 worker.Join();
                 Ui.Pump();
 
                 var cards = Cards(list);
-                Assert.Equal(new[] { "SPCC", "L-09", "2" }, Values(cards[3]));
+                Assert.Equal(new[] { "Q345", "", "3" }, Values(cards[3]));
                 Assert.All(cards.Where(c => c != cards[3]), c => Assert.Equal(new[] { "", "", "" }, Values(c)));
             }
         }

@@ -239,10 +239,10 @@ namespace Garretor.CIM.UI.UserControls.DFS
                 PreButton.Enabled = true;
             }
 
-            // The page count is recordCount / pageSize + 1 in integer division. For example, 1000
-            // records at 500 per page gives 3, and 499 records gives 1. _pageIndex is clamped into
-            // the range [1, total] here as well.
-            var total = (int)((_recordCount / _pageSize) + 1);
+            // The page count is the number of pages that hold records, and 1 when there are none.
+            // For example, 1000 records at 500 per page gives 2, and 1001 records gives 3.
+            // _pageIndex is clamped into the range [1, total] here as well.
+            var total = (int)Math.Max(1, (_recordCount + _pageSize - 1) / _pageSize);
             if (_pageIndex >= total)
             {
                 _pageIndex = total;

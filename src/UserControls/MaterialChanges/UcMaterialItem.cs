@@ -109,17 +109,10 @@ namespace Garretor.CIM.UI.UserControls.MaterialChanges
                             // Row numbers count only the properties that are not skipped, matching
                             // the constructor's layout.
                             var text = tlpMaterial.GetControlFromPosition(1, rowindex++) as Label;
-                            // A label that already has text is cleared, not overwritten, so a
-                            // second call with new data blanks that cell; a null property value
-                            // leaves an empty cell empty.
-                            if (string.IsNullOrWhiteSpace(text.Text))
-                            {
-                                var value = propertyInfo.GetValue(materialUsing);
-                                if (value != null)
-                                    text.Text = value.ToString();
-                            }
-                            else
-                                text.Text = string.Empty;
+                            // Each call shows this record's value, so a second call with new data
+                            // overwrites the cell; a null property value leaves the cell empty.
+                            var value = propertyInfo.GetValue(materialUsing);
+                            text.Text = value != null ? value.ToString() : string.Empty;
                             break;
                     }
                 }
