@@ -13,9 +13,5 @@ namespace Garretor.CIM.UI.Forms
         public UnitInfo<TJobData>[] FrmDispUnitInfos { get; set; }
 
         public JobDataInfo<TJobData> FrmSelectedJobDataInfo { get; set; }
-
-        public FrmPopupJobDataInfoBase()
-        {
-        }
     }
 }
