@@ -72,6 +72,9 @@ namespace Garretor.CIM.UI.Tests
                 Assert.Equal(new[] { "Q345", "", "3" }, Values(cards[3]));
                 Assert.All(cards.Where(c => c != cards[3]), c => Assert.Equal(new[] { "", "", "" }, Values(c)));
             }
+
+            // Once its form is closed, the list no longer takes the manager's changes.
+            manager.RaiseStatusChanged(new SteelUsing { PositionNumber = 4, Grade = "Q195" });
         }
 
         [Fact]

@@ -34,6 +34,8 @@ namespace Garretor.CIM.UI.UserControls.DFS
 
         private readonly DataGridView _childDataGridView;
 
+        private System.Drawing.Font _failedFont;
+
         public UcDFSServerRecords()
         {
             InitializeComponent();
@@ -190,7 +192,7 @@ namespace Garretor.CIM.UI.UserControls.DFS
                     dataGridViewTextBoxCell.ErrorText = dataSource[dataGridViewRow.Index].Message;
                     dataGridViewTextBoxCell.ToolTipText = dataSource[dataGridViewRow.Index].Message;
                     dataGridViewRow.Cells[7].Style.ForeColor = System.Drawing.Color.Red;
-                    dataGridViewRow.Cells[7].Style.Font = new System.Drawing.Font(DataGridView.Font, System.Drawing.FontStyle.Regular);
+                    dataGridViewRow.Cells[7].Style.Font = _failedFont ??= new System.Drawing.Font(DataGridView.Font, System.Drawing.FontStyle.Regular);
                 }
             }
             foreach (DataGridViewRow dataGridViewRow in DataGridView.Rows)
@@ -208,6 +210,8 @@ namespace Garretor.CIM.UI.UserControls.DFS
                 }
             }
              
+            // The buttons follow the count that this load read.
+            ChangePageButtonEnable();
             RefreshPagerUiInfomation();
         }
 
@@ -283,7 +287,7 @@ namespace Garretor.CIM.UI.UserControls.DFS
                 return;
             }
 
-            FrmDFSLocalRecords frmDfsLocalRecords = new FrmDFSLocalRecords(data);
+            using FrmDFSLocalRecords frmDfsLocalRecords = new FrmDFSLocalRecords(data);
             frmDfsLocalRecords.ShowDialog();
         }
 

@@ -59,6 +59,12 @@ namespace Garretor.CIM.UI.UserControls.MaterialChanges
             MaterialLocations = materialLocations;
             MaterialUsingManager = materialUsingManager;
             materialUsingManager.StatusChanged += MaterialUsingManager_StatusChanged;
+            this.Disposed += UcMaterialList_Disposed;
+        }
+
+        private void UcMaterialList_Disposed(object? sender, EventArgs e)
+        {
+            MaterialUsingManager.StatusChanged -= MaterialUsingManager_StatusChanged;
         }
 
         private void MaterialUsingManager_StatusChanged(object? sender, TMaterialUsing e)
@@ -93,8 +99,9 @@ namespace Garretor.CIM.UI.UserControls.MaterialChanges
                     this.tlpMaterialItemList.Controls.Add(ucitem);
                     this.tlpMaterialItemList.SetCellPosition(ucitem, new TableLayoutPanelCellPosition() { Column = j, Row = x });
                     ucitem.MaterialItemSelected += Ucitem_MaterialItemSelected;
-                    if (!UcMaterialItemDic.ContainsKey(materialLocation.Value))
-                        UcMaterialItemDic.Add(materialLocation.Value, ucitem);
+                    lock (UcMaterialItemDic)
+                        if (!UcMaterialItemDic.ContainsKey(materialLocation.Value))
+                            UcMaterialItemDic.Add(materialLocation.Value, ucitem);
                 }
                 this.tlpMaterialItemList.SetDoubleBuffered(true);
             }
@@ -111,14 +118,16 @@ namespace Garretor.CIM.UI.UserControls.MaterialChanges
 
         private void ReSetUcMaterialListValue(TMaterialUsing materialUsing)
         {
-            // Updates for position numbers with no card are dropped.
-            if (UcMaterialItemDic.ContainsKey(materialUsing.PositionNumber))
-            {
-                this.BeginInvoke(() =>
+            // Updates for position numbers with no card are dropped. The lock keeps this read off
+            // the dictionary while Load is still filling it on the UI thread.
+            lock (UcMaterialItemDic)
+                if (UcMaterialItemDic.ContainsKey(materialUsing.PositionNumber))
                 {
-                    UcMaterialItemDic[materialUsing.PositionNumber].SetUcMaterialItem(materialUsing);
-                });
-            }
+                    this.BeginInvoke(() =>
+                    {
+                        UcMaterialItemDic[materialUsing.PositionNumber].SetUcMaterialItem(materialUsing);
+                    });
+                }
         }
 
         /// <summary>
@@ -134,6 +143,7 @@ namespace Garretor.CIM.UI.UserControls.MaterialChanges
                     FrmPopupMaterial = new TFrmPopupMaterialBase();
                     FrmPopupMaterial.Init(ucitem.PositionIndex, ucitem.PositionName);
                     FrmPopupMaterial.ShowDialog(this);
+                    FrmPopupMaterial.Dispose();
                 }
                 else
                     FrmPopupMaterial.Init(ucitem.PositionIndex, ucitem.PositionName);
