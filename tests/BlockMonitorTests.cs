@@ -51,13 +51,18 @@ namespace Garretor.CIM.UI.Tests
             Write(0x100, new ProcessDataReportBlock { Count = 12, Recipe = "R-7", Mode = RunMode.Auto });
             Monitor(0, "ProcessDataReport", (form, events, data) =>
             {
-                Assert.Equal(new[] { "ProcessDataReport", "MaterialIndexes", "RecipeCheckCommand" },
+                Assert.Equal(new[] { "ProcessDataReport", "MaterialIndexes", "RecipeCheckCommand", "ProcessDataCheck" },
                     Ui.Field<ComboBox>(form, "cbbEventName").Items.Cast<KeyValuePair<string, PropertyInfo>>().Select(p => p.Key));
                 Assert.Equal(new[] { "LTM", "MTL" }, Ui.Field<ComboBox>(form, "cbbBlockType").Items.Cast<string>());
                 Assert.Equal("TriggerBlock", Assert.Single(events.Nodes.Cast<TreeNode>()).Text);
                 Assert.Equal(new[] { "【ReqBit】True" }, Texts(events.Nodes[0]));
                 Assert.Equal("ProcessDataReportBlock", Assert.Single(data.Nodes.Cast<TreeNode>()).Text);
                 Assert.Equal(new[] { "<Int32>【Count】12", "<String>【Recipe】R-7", "<Enum>【Mode】1:Auto" }, Texts(data.Nodes[0]));
+
+                // A property without a value leaves the rest of the block in the tree.
+                Write(0x100, new ProcessDataReportBlock { Count = 3, Recipe = null, Mode = RunMode.Manual });
+                Ui.Field<Button>(form, "btnExecute").PerformClick();
+                Assert.Equal(new[] { "<Int32>【Count】3", "<String>【Recipe】", "<Enum>【Mode】0:Manual" }, Texts(data.Nodes[0]));
             });
         }
 
@@ -114,6 +119,20 @@ namespace Garretor.CIM.UI.Tests
                 Ui.Pump(200);
                 Assert.Equal("<Int32>【Count】2", data.Nodes[0].Nodes[0].Text);
                 Assert.True(Ui.Field<Button>(form, "btnExecute").Enabled);
+            });
+
+            // A packet with both a bit and an index keeps each on its own node.
+            Write(0x30, true, CCLinkArea.B);
+            Write(0x600, 7);
+            Monitor(0, "ProcessDataCheck", (form, events, data) =>
+            {
+                Assert.Equal(new[] { "【ReqBit】True", "【ReqIndex】7" }, events.Nodes.Cast<TreeNode>().Select(n => n.Nodes[0].Text));
+                Ui.Field<CheckBox>(form, "cbLiveUpdate").Checked = true;
+                Write(0x30, false, CCLinkArea.B);
+                Write(0x600, 8);
+                Write(0x610, new ProcessDataCheckBlock { Count = 4 });
+                Ui.PumpUntil(() => data.Nodes[0].Nodes[0].Text == "<Int32>【Count】4");
+                Assert.Equal(new[] { "【ReqBit】False", "【ReqIndex】8" }, events.Nodes.Cast<TreeNode>().Select(n => n.Nodes[0].Text));
             });
         }
 

@@ -19,6 +19,7 @@ namespace Garretor.CIM.UI.Tests.Fakes
         public ActionAddressPacket<CCLinkAddress> ProcessDataReport { get; set; } = Action(0x10, 0x100);
         public IndexAddressPacket<CCLinkAddress>[] MaterialIndexes { get; set; } = { Index(0x200), Index(0x300) };
         public FunctionAddressPacket<CCLinkAddress> RecipeCheckCommand { get; set; } = new FunctionAddressPacket<CCLinkAddress>(At(CCLinkArea.B, 0x20), At(CCLinkArea.B, 0x21), At(CCLinkArea.W, 0x400), At(CCLinkArea.W, 0x410));
+        public IndexedActionPacket ProcessDataCheck { get; set; } = new IndexedActionPacket { EventBit = At(CCLinkArea.B, 0x30), Index = At(CCLinkArea.W, 0x600), DataInput = At(CCLinkArea.W, 0x610) };
 
         public static Address<CCLinkAddress> At(CCLinkArea area, int address) =>
             new Address<CCLinkAddress> { Value = new CCLinkAddress { Area = area, Address = new RegisterAddress { Address = address } } };
@@ -28,6 +29,16 @@ namespace Garretor.CIM.UI.Tests.Fakes
 
         private static IndexAddressPacket<CCLinkAddress> Index(int word) =>
             new IndexAddressPacket<CCLinkAddress>(At(CCLinkArea.W, word), At(CCLinkArea.W, word + 0x10));
+    }
+
+    /// <summary>
+    /// A packet of the host's own with an event bit and an index word beside its data.
+    /// </summary>
+    public class IndexedActionPacket
+    {
+        public Address<CCLinkAddress> EventBit { get; set; }
+        public Address<CCLinkAddress> Index { get; set; }
+        public Address<CCLinkAddress> DataInput { get; set; }
     }
 
     /// <summary>

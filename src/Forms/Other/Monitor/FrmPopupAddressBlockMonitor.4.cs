@@ -32,7 +32,9 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
             tvBlockEvent.BeginUpdate();
             tvBlockData.BeginUpdate();
 
-            var index = 0;
+            // Each tree's root nodes are matched in the order BuildSelectBlock added them, so a
+            // packet that yields several roots, such as a bit and an index, fills one each.
+            int eventIndex = 0, dataIndex = 0;
             if (Address.Value.PropertyType.IsArray)
             {
                 var ArrayIndex = 1;
@@ -44,22 +46,18 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                     foreach (var member in item.GetType().GetProperties())
                     {
                         (TreeNode[], TreeNode[]) result = BuildTreeView(type, member, item, ArrayIndex, reverseEnable);
-                        // Each element updates the top-level node at the same position, so both
-                        // trees must already hold at least as many root nodes as the array has
-                        // elements.
                         foreach (var eventnode in result.Item1)
                         {
-                            TreeNodeTextSet(tvBlockEvent.Nodes[index], eventnode);
+                            TreeNodeTextSet(tvBlockEvent.Nodes[eventIndex++], eventnode);
                         }
 
                         foreach (var datanode in result.Item2)
                         {
-                            TreeNodeTextSet(tvBlockData.Nodes[index], datanode);
+                            TreeNodeTextSet(tvBlockData.Nodes[dataIndex++], datanode);
                         }
                     }
 
                     ArrayIndex++;
-                    index++;
                 }
             }
             else
@@ -69,16 +67,14 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                     (TreeNode[], TreeNode[]) result = BuildTreeView(type, member, obj, 0, reverseEnable);
                     foreach (var eventnode in result.Item1)
                     {
-                        TreeNodeTextSet(tvBlockEvent.Nodes[index], eventnode);
+                        TreeNodeTextSet(tvBlockEvent.Nodes[eventIndex++], eventnode);
                     }
 
                     foreach (var datanode in result.Item2)
                     {
-                        TreeNodeTextSet(tvBlockData.Nodes[index], datanode);
+                        TreeNodeTextSet(tvBlockData.Nodes[dataIndex++], datanode);
                     }
                 }
-
-                index++;
             }
 
             tvBlockEvent.EndUpdate();

@@ -52,6 +52,7 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
 
             InitializeComponent();
 
+            TimerInterval = Interval;
             try
             {
                 CimManagerIntance = CimAccessorInternal;
@@ -66,7 +67,7 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                 blocksType.MTLtype = Assembly.Load(projectAssemblyString).GetTypes().Where(t => t.IsClass && t.Namespace == mtlNamespaceString);
 
                 // Both namespaces must yield at least one class. A failure is only shown in a
-                // message box, the form is still created, and TimerInterval stays 0.
+                // message box; the form is still created, and 监听 refuses to run.
                 if (blocksType.LTMtype.Count() <= 0) throw new Exception("LTM命名空间下的Blocks数量为空，请确认命名空间参数填写是否正确");
                 if (blocksType.MTLtype.Count() <= 0) throw new Exception("MTL命名空间下的Blocks数量为空，请确认命名空间参数填写是否正确");
 
@@ -75,8 +76,6 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                     // The property name is the key, which is what the address combo box displays.
                     cimAddresses.Add(new KeyValuePair<string, PropertyInfo>(properties[i].Name, properties[i]));
                 }
-
-                TimerInterval = Interval;
             }
             catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
@@ -284,14 +283,13 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                     {
                         object value = pi.GetValue(entity) as object;
                         string values = "None";
-                        if (value != null) values = ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss");
+                        if (value != null) values = ((IFormattable)value).ToString("yyyy-MM-dd HH:mm:ss", null);
                         node.Nodes.Add(new TreeNode($"<{pi.PropertyType.Name}>【{pi.Name}】" + values));
                     }
                     else
                     {
-                        // If this throws, the catch below returns the node with the children added
-                        // so far.
-                        var value = pi.GetValue(entity).ToString();
+                        // A property without a value, such as a null string, shows no text.
+                        var value = pi.GetValue(entity)?.ToString();
                         node.Nodes.Add(new TreeNode($"<{pi.PropertyType.Name}>【{pi.Name}】" + value));
                     }
                 }

@@ -92,8 +92,9 @@ public class UcCCLinkAddress : ThemeUserControl
                 _propInfos = _addressManager.CimAddresses.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
                 LoadTreeView();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("加载失败！" + ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
@@ -576,7 +577,7 @@ public class UcCCLinkAddress : ThemeUserControl
         // state, such as Selected together with Focused, falls through to default drawing.
         if (e.State == TreeNodeStates.Selected)
         {
-            Brush backgroundBrush = new SolidBrush(SystemColors.HotTrack);
+            Brush backgroundBrush = SystemBrushes.HotTrack;
             Rectangle backgroundRectangle = new Rectangle(e.Node.Bounds.Left, e.Node.Bounds.Top, e.Node.Bounds.Width, e.Node.Bounds.Height);
             e.Graphics.FillRectangle(backgroundBrush, backgroundRectangle);
 
@@ -1262,10 +1263,17 @@ public class UcCCLinkAddress : ThemeUserControl
         // The button stays disabled while the file is read, so repeated clicks cannot start
         // overlapping loads.
         btnRefresh.Enabled = false;
-        await _addressManager.LoadAsync();
-        // The tree is rebuilt from the file just read. Unsaved edits and added or deleted elements
-        // are discarded.
-        LoadTreeView();
+        try
+        {
+            await _addressManager.LoadAsync();
+            // The tree is rebuilt from the file just read. Unsaved edits and added or deleted
+            // elements are discarded.
+            LoadTreeView();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show("加载失败！" + ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
         btnRefresh.Enabled = true;
     }
 
