@@ -171,7 +171,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
                 // The dialog is built with no arguments, so the mode flag must be set on the
                 // shared manager before it is constructed.
                 _workLayoutsManager.ShowMode = false;
-                TFrmPopupUpdate frmPopup = new TFrmPopupUpdate();
+                using TFrmPopupUpdate frmPopup = new TFrmPopupUpdate();
                 frmPopup.ShowDialog(this);
             }
         }
@@ -186,7 +186,8 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
             // Inset of 2 px on each side, less one more pixel so the edge is not clipped; a 32x32
             // control gives a 27x27 circle at (2,2).
-            e.Graphics.FillEllipse(new SolidBrush(JobDataStatusToColor(JobDataInfo.JobDataStatus)), new RectangleF(2f, 2f, this.Width - 5, this.Height - 5));
+            using (var statusBrush = new SolidBrush(JobDataStatusToColor(JobDataInfo.JobDataStatus)))
+                e.Graphics.FillEllipse(statusBrush, new RectangleF(2f, 2f, this.Width - 5, this.Height - 5));
             base.OnPaint(e);
         }
 
@@ -255,7 +256,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         {
             // Update mode; the slot repaints afterwards to show any change made in the dialog.
             _workLayoutsManager.ShowMode = true;
-            TFrmPopupUpdate frmPopup = new TFrmPopupUpdate();
+            using TFrmPopupUpdate frmPopup = new TFrmPopupUpdate();
             frmPopup.ShowDialog(this);
             RefreshUI();
         }
@@ -263,7 +264,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         private void btnShow_Click(object sender, EventArgs e)
         {
             _workLayoutsManager.ShowMode = false;
-            TFrmPopupUpdate frmPopup = new TFrmPopupUpdate();
+            using TFrmPopupUpdate frmPopup = new TFrmPopupUpdate();
             frmPopup.ShowDialog(this);
         }
 
@@ -275,6 +276,10 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _selectedBush.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -208,7 +208,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             // Every dialog gets the manager, a new copy of the displayed units, and the current
             // selection. The dialog is modal and owned by this panel, so the click handler waits
             // until it closes.
-            var _frm = new TFrmPopupRemove
+            using var _frm = new TFrmPopupRemove
             {
                 FrmWorkLayoutsManager = _workLayoutsManager,
                 FrmDispUnitInfos = GetPlatformInfos,
@@ -228,7 +228,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
                 return;
             }
 
-            var _frm = new TFrmPopupRecovery
+            using var _frm = new TFrmPopupRecovery
             {
                 FrmWorkLayoutsManager = _workLayoutsManager,
                 FrmDispUnitInfos = GetPlatformInfos,
@@ -248,7 +248,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
                 return;
             }
 
-            var _frm = new TFrmPopupRequest
+            using var _frm = new TFrmPopupRequest
             {
                 FrmWorkLayoutsManager = _workLayoutsManager,
                 FrmDispUnitInfos = GetPlatformInfos,
@@ -268,7 +268,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
                 return;
             }
 
-            var _frm = new TFrmPopupJobDataHistory
+            using var _frm = new TFrmPopupJobDataHistory
             {
                 FrmWorkLayoutsManager = _workLayoutsManager,
                 FrmDispUnitInfos = GetPlatformInfos,
@@ -288,7 +288,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
                 return;
             }
 
-            var _frm = new TFrmPopupTransfer
+            using var _frm = new TFrmPopupTransfer
             {
                 FrmWorkLayoutsManager = _workLayoutsManager,
                 FrmDispUnitInfos = GetPlatformInfos,

@@ -206,9 +206,9 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             // does nothing and shows no message. The operation mode is read fresh on each click.
             if (!this.IsAutoMode)
             {
-                var frmRemove = new TFrmPopupRemove();
+                using var frmRemove = new TFrmPopupRemove();
                 // ShowDialog is modal and owned by this control, so the grid cannot be used until
-                // the dialog closes. The form is not disposed after it closes.
+                // the dialog closes. The form is disposed after it closes.
                 frmRemove.ShowDialog(this);
             }
         }
@@ -219,7 +219,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         {
             if (!this.IsAutoMode)
             {
-                var frmRecovery = new TFrmPopupRecovery();
+                using var frmRecovery = new TFrmPopupRecovery();
                 frmRecovery.ShowDialog(this);
             }
         }
@@ -230,7 +230,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         {
             if (!this.IsAutoMode)
             {
-                var frmRequest = new TFrmPopupRequest();
+                using var frmRequest = new TFrmPopupRequest();
                 frmRequest.ShowDialog(this);
             }
         }
@@ -242,7 +242,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         {
             if (!this.IsAutoMode)
             {
-                var frmHistory = new TFrmPopupJobDataHistory();
+                using var frmHistory = new TFrmPopupJobDataHistory();
                 frmHistory.ShowDialog(this);
             }
         }
@@ -253,7 +253,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         {
             if (!this.IsAutoMode)
             {
-                var frmRequest = new TFrmPopupTransfer();
+                using var frmRequest = new TFrmPopupTransfer();
                 frmRequest.ShowDialog(this);
             }
         }

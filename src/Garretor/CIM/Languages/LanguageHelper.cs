@@ -161,7 +161,7 @@ namespace Garretor.CIM.Languages
                     "Languages", $"{lang}.resx");
                 if (File.Exists(fileName))
                 {
-                    ResXResourceReader reader = new ResXResourceReader(fileName);
+                    using ResXResourceReader reader = new ResXResourceReader(fileName);
                     //获取枚举器
                     IDictionaryEnumerator enumerator = reader.GetEnumerator();
                     while (enumerator.MoveNext())
