@@ -35,13 +35,13 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
             switch (cbbBlockType.SelectedIndex)
             {
                 case 0:
-                    foreach (var type in blocksType.Item2)
+                    foreach (var type in blocksType.LTMtype)
                     {
                         result.Add(type.Name);
                     }
                     break;
                 case 1:
-                    foreach (var type in blocksType.Item3)
+                    foreach (var type in blocksType.MTLtype)
                     {
                         result.Add(type.Name);
                     }
@@ -69,8 +69,8 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                 var score = 99;
                 for (int i = 0; i < result.Count; i++)
                 {
-                    var currnet = Regex.Split(result[i], @"(?<!(^|[A-Z]))(?=[A-Z])|(?<!^)(?=[A-Z][a-z])");
-                    var distance = Levenshtein_Distance(currnet, splitString);
+                    var current = Regex.Split(result[i], @"(?<!(^|[A-Z]))(?=[A-Z])|(?<!^)(?=[A-Z][a-z])");
+                    var distance = Levenshtein_Distance(current, splitString);
                     if (distance < score)
                     {
                         score = distance;

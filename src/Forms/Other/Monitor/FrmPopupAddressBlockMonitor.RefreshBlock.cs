@@ -13,19 +13,19 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
     {
         public void RefreshSelectBlock(string blockType, Type type, KeyValuePair<string, PropertyInfo> Address)
         {
-            var obj = Address.Value.GetValue(CimManagerIntance.CimAddresses);
+            var obj = Address.Value.GetValue(CimManagerInstance.CimAddresses);
 
-            // Fields are shown reversed for "LTM" blocks unless the address name contains
-            // "COMMAND", and for "MTL" blocks only when it does; any other block type is never
-            // reversed.
-            var reverseEnable = false;
+            // The request side is shown for "LTM" blocks unless the address name contains
+            // "COMMAND", and for "MTL" blocks only when it does; any other block type shows the
+            // acknowledge side.
+            var isRequestSide = false;
             switch (blockType)
             {
                 case "LTM":
-                    if (!Address.Key.ToUpper().Contains("COMMAND")) reverseEnable = true;
+                    if (!Address.Key.ToUpper().Contains("COMMAND")) isRequestSide = true;
                     break;
                 case "MTL":
-                    if (Address.Key.ToUpper().Contains("COMMAND")) reverseEnable = true;
+                    if (Address.Key.ToUpper().Contains("COMMAND")) isRequestSide = true;
                     break;
             }
 
@@ -45,13 +45,13 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                     // プロパティ情報を取得
                     foreach (var member in item.GetType().GetProperties())
                     {
-                        (TreeNode[], TreeNode[]) result = BuildTreeView(type, member, item, ArrayIndex, reverseEnable);
-                        foreach (var eventnode in result.Item1)
+                        (TreeNode[] events, TreeNode[] datas) result = BuildTreeView(type, member, item, ArrayIndex, isRequestSide);
+                        foreach (var eventnode in result.events)
                         {
                             TreeNodeTextSet(tvBlockEvent.Nodes[eventIndex++], eventnode);
                         }
 
-                        foreach (var datanode in result.Item2)
+                        foreach (var datanode in result.datas)
                         {
                             TreeNodeTextSet(tvBlockData.Nodes[dataIndex++], datanode);
                         }
@@ -64,13 +64,13 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
             {
                 foreach (var member in obj.GetType().GetProperties())
                 {
-                    (TreeNode[], TreeNode[]) result = BuildTreeView(type, member, obj, 0, reverseEnable);
-                    foreach (var eventnode in result.Item1)
+                    (TreeNode[] events, TreeNode[] datas) result = BuildTreeView(type, member, obj, 0, isRequestSide);
+                    foreach (var eventnode in result.events)
                     {
                         TreeNodeTextSet(tvBlockEvent.Nodes[eventIndex++], eventnode);
                     }
 
-                    foreach (var datanode in result.Item2)
+                    foreach (var datanode in result.datas)
                     {
                         TreeNodeTextSet(tvBlockData.Nodes[dataIndex++], datanode);
                     }
@@ -97,14 +97,12 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
 
         public dynamic BlockDataReflect(Type type, object cimaddress)
         {
-            object? result = null;
-            MethodInfo[] Methods = CimManagerIntance.Communicator.GetType().GetMethods();
-            var FilterMethods = Methods.Where(x => x.Name == "GetData").ToArray();
+            MethodInfo[] methods = CimManagerInstance.Communicator.GetType().GetMethods();
             // Takes the first public "GetData" overload found; with several overloads, which one
             // is picked depends on reflection order.
-            var method = FilterMethods.FirstOrDefault();
+            var method = methods.FirstOrDefault(x => x.Name == "GetData");
             var trueMethod = method.MakeGenericMethod(type);
-            return result = trueMethod.Invoke(CimManagerIntance.Communicator, new object[] { cimaddress });
+            return trueMethod.Invoke(CimManagerInstance.Communicator, new object[] { cimaddress });
         }
     }
 }

@@ -15,20 +15,20 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
         /// </summary>
         public void BuildSelectBlock(string blockType, Type type, KeyValuePair<string, PropertyInfo> Address)
         {
-            dynamic objAddress = Address.Value.GetValue(CimManagerIntance.CimAddresses);
-            // Read-only by transfer direction: an LTM block is read-only unless its key contains
-            // COMMAND, and an MTL block is read-only when it does. Any other block type stays
-            // editable.
-            bool isLostFocus = false;
+            dynamic objAddress = Address.Value.GetValue(CimManagerInstance.CimAddresses);
+            // The request side by transfer direction: an LTM block shows it unless its key
+            // contains COMMAND, and an MTL block when it does. Any other block type shows the
+            // acknowledge side.
+            bool isRequestSide = false;
             switch (blockType)
             {
                 case "LTM":
                     if (!Address.Key.ToUpper().Contains("COMMAND"))
-                        isLostFocus = true;
+                        isRequestSide = true;
                     break;
                 case "MTL":
                     if (Address.Key.ToUpper().Contains("COMMAND"))
-                        isLostFocus = true;
+                        isRequestSide = true;
                     break;
             }
             // Clear before adding, or a second selection would append to the previous block's
@@ -44,7 +44,7 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                 {
                     foreach (var attribute in item.GetType().GetProperties())
                     {
-                        (TreeNode[] events, TreeNode[] datas) nodes = this.BuildTreeView(type, attribute, item, i, isLostFocus);
+                        (TreeNode[] events, TreeNode[] datas) nodes = this.BuildTreeView(type, attribute, item, i, isRequestSide);
                         tvBlockEvent.Nodes.AddRange(nodes.events);
                         tvBlockData.Nodes.AddRange(nodes.datas);
                     }
@@ -55,7 +55,7 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
             {
                 foreach (var attribute in objAddress.GetType().GetProperties())
                 {
-                    (TreeNode[] events, TreeNode[] datas) nodes = this.BuildTreeView(type, attribute, objAddress, 0, isLostFocus);
+                    (TreeNode[] events, TreeNode[] datas) nodes = this.BuildTreeView(type, attribute, objAddress, 0, isRequestSide);
                     tvBlockEvent.Nodes.AddRange(nodes.events);
                     tvBlockData.Nodes.AddRange(nodes.datas);
                 }

@@ -15,11 +15,11 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
     {
         #region その他の処理
         /// <summary>
-        /// Builds the tree entries for one address property of a block. isSelected picks the
+        /// Builds the tree entries for one address property of a block. isRequestSide picks the
         /// request side (EventBit, DataInput) over the acknowledge side (EventAck, DataReturn),
         /// while Index is shown on both sides, labelled ReqIndex or AckIndex.
         /// </summary>
-        private (TreeNode[] reqTree, TreeNode[] ackTree) BuildTreeView(Type type, dynamic addressProperty, dynamic address, int seq, bool isSelected)
+        private (TreeNode[] reqTree, TreeNode[] ackTree) BuildTreeView(Type type, dynamic addressProperty, dynamic address, int seq, bool isRequestSide)
         {
             var reqTree = new List<TreeNode>();
             var ackTree = new List<TreeNode>();
@@ -27,15 +27,15 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
             try
             {
                 //Bit
-                if (addressProperty.Name == "EventBit" && isSelected)
+                if (addressProperty.Name == "EventBit" && isRequestSide)
                 {
-                    var blockType = blocksType.Item1.First();
+                    var blockType = blocksType.dataType.First();
                     var convert = (CCLinkAddress)address.EventBit;
                     var result = BlockDataReflect(blockType, convert);
                     TreeNode treeNode = DisplayBitOrIndex(result.Result.GetType(), "ReqBit", result.trigger.Result, seq);
                     reqTree.Add(treeNode);
                 }
-                if (addressProperty.Name == "DataInput" && isSelected)
+                if (addressProperty.Name == "DataInput" && isRequestSide)
                 {
                     var blockType = type;
                     var convert = (CCLinkAddress)address.DataInput;
@@ -44,9 +44,9 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                     ackTree.Add(treeNode);
                 }
 
-                if (addressProperty.Name == "EventAck" && !isSelected)
+                if (addressProperty.Name == "EventAck" && !isRequestSide)
                 {
-                    var blockType = blocksType.Item1.First();
+                    var blockType = blocksType.dataType.First();
                     var convert = (CCLinkAddress)address.EventAck;
                     var result = BlockDataReflect(blockType, convert);
                     // The acknowledge bit goes into reqTree as well, so that tree holds the bit
@@ -54,7 +54,7 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                     TreeNode treeNode = DisplayBitOrIndex(result.Result.GetType(), "AckBit", result.trigger.Result, seq);
                     reqTree.Add(treeNode);
                 }
-                if (addressProperty.Name == "DataReturn" && !isSelected)
+                if (addressProperty.Name == "DataReturn" && !isRequestSide)
                 {
                     var blockType = type;
                     var convert = (CCLinkAddress)address.DataReturn;
@@ -66,17 +66,17 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                 //Word
                 if (addressProperty.Name == "Index")
                 {
-                    var blockType = blocksType.Item1.First();
+                    var blockType = blocksType.dataType.First();
                     var convert = (CCLinkAddress)address.Index;
                     var result = BlockDataReflect(blockType, convert);
-                    TreeNode treeNode = DisplayBitOrIndex(result.Result.GetType(), isSelected ? "ReqIndex" : "AckIndex", result.trigger.Result, seq);
+                    TreeNode treeNode = DisplayBitOrIndex(result.Result.GetType(), isRequestSide ? "ReqIndex" : "AckIndex", result.trigger.Result, seq);
                     reqTree.Add(treeNode);
                 }
             }
             catch (Exception ex)
             {
                 // Any failure here, such as a missing member on the dynamic address or an empty
-                // blocksType.Item1, is only written to debug output, so the caller gets whatever
+                // blocksType.dataType, is only written to debug output, so the caller gets whatever
                 // entries were built before it.
                 System.Diagnostics.Debug.WriteLine(ex.StackTrace);
             }

@@ -24,7 +24,7 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
         /// <summary>
         /// dynamic, so CimAddresses and the other members are resolved only at run time.
         /// </summary>
-        private dynamic CimManagerIntance;
+        private dynamic CimManagerInstance;
 
         #endregion
 
@@ -55,10 +55,10 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
             TimerInterval = Interval;
             try
             {
-                CimManagerIntance = CimAccessorInternal;
+                CimManagerInstance = CimAccessorInternal;
                 // Only public instance properties of the address object become selectable
                 // addresses.
-                var properties = CimManagerIntance.CimAddresses.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
+                var properties = CimManagerInstance.CimAddresses.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
 
                 blocksType.dataType = new List<Type>() { typeof(TtriggerBlock) };
                 // GetTypes runs once here. The namespace filter is deferred and re-runs on every
@@ -127,13 +127,13 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                                 var Ltmtype = blocksType.LTMtype.Where(x => x.Name == this.selectBlock).FirstOrDefault();
                                 // The items are KeyValuePairs because the combo box is bound to
                                 // cimAddresses.
-                                var Lbit = (KeyValuePair<string, PropertyInfo>)cbbEventName.SelectedItem;
-                                this.RefreshSelectBlock("LTM", Ltmtype, Lbit);
+                                var Laddress = (KeyValuePair<string, PropertyInfo>)cbbEventName.SelectedItem;
+                                this.RefreshSelectBlock("LTM", Ltmtype, Laddress);
                                 break;
                             case "MTL":
                                 var Mtltype = blocksType.MTLtype.Where(x => x.Name == this.selectBlock).FirstOrDefault();
-                                var Mbit = (KeyValuePair<string, PropertyInfo>)cbbEventName.SelectedItem;
-                                this.RefreshSelectBlock("MTL", Mtltype, Mbit);
+                                var Maddress = (KeyValuePair<string, PropertyInfo>)cbbEventName.SelectedItem;
+                                this.RefreshSelectBlock("MTL", Mtltype, Maddress);
                                 break;
                         }
                     }
@@ -157,13 +157,13 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                 {
                     case "LTM":
                         var Ltmtype = blocksType.LTMtype.Where(x => x.Name == this.selectBlock).FirstOrDefault();
-                        var Lbit = (KeyValuePair<string, PropertyInfo>)cbbEventName.SelectedItem;
-                        this.BuildSelectBlock("LTM", Ltmtype, Lbit);
+                        var Laddress = (KeyValuePair<string, PropertyInfo>)cbbEventName.SelectedItem;
+                        this.BuildSelectBlock("LTM", Ltmtype, Laddress);
                         break;
                     case "MTL":
                         var Mtltype = blocksType.MTLtype.Where(x => x.Name == this.selectBlock).FirstOrDefault();
-                        var Mbit = (KeyValuePair<string, PropertyInfo>)cbbEventName.SelectedItem;
-                        this.BuildSelectBlock("MTL", Mtltype, Mbit);
+                        var Maddress = (KeyValuePair<string, PropertyInfo>)cbbEventName.SelectedItem;
+                        this.BuildSelectBlock("MTL", Mtltype, Maddress);
                         break;
                     default:
                         break;
@@ -281,7 +281,7 @@ namespace Garretor.CIM.UI.Forms.Other.Monitor
                     }
                     else if (pi.PropertyType.FullName.Contains("DateTime"))
                     {
-                        object value = pi.GetValue(entity) as object;
+                        object value = pi.GetValue(entity);
                         string values = "None";
                         if (value != null) values = ((IFormattable)value).ToString("yyyy-MM-dd HH:mm:ss", null);
                         node.Nodes.Add(new TreeNode($"<{pi.PropertyType.Name}>【{pi.Name}】" + values));
