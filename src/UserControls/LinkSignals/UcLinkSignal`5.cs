@@ -55,33 +55,29 @@ namespace Garretor.CIM.UI.UserControls.LinkSignals
         {
             if (DesignMode)
                 return;
-            var upStreamSignalEnumObjects = Enum.GetValues(typeof(TUpstreamUpStreamSignalBitScheme)) as TUpstreamUpStreamSignalBitScheme[];
-            var downStreamSignalEnumObjects = Enum.GetValues(typeof(TUpstreamDownstreamSignalBitScheme)) as TUpstreamDownstreamSignalBitScheme[];
-            var downStreamSignalEnumObjectsdown = Enum.GetValues(typeof(TDownstreamUpStreamSignalBitScheme)) as TDownstreamUpStreamSignalBitScheme[];
-            var downStreamSignalEnumObject = Enum.GetValues(typeof(TDownstreamDownstreamSignalBitScheme)) as TDownstreamDownstreamSignalBitScheme[];
-            var ListUpstreamSignal = upStreamSignalEnumObjects.ToList().AsReadOnly();
-            var ListUpstreamLinkSignal = downStreamSignalEnumObjects.ToList().AsReadOnly();
-            var ListDownstreamSignal = downStreamSignalEnumObjectsdown.ToList().AsReadOnly();
-            var ListDownstreamLinkSignal = downStreamSignalEnumObject.ToList().AsReadOnly();
+            var upstreamUpStreamSignals = (Enum.GetValues(typeof(TUpstreamUpStreamSignalBitScheme)) as TUpstreamUpStreamSignalBitScheme[]).ToList().AsReadOnly();
+            var upstreamDownstreamSignals = (Enum.GetValues(typeof(TUpstreamDownstreamSignalBitScheme)) as TUpstreamDownstreamSignalBitScheme[]).ToList().AsReadOnly();
+            var downstreamUpStreamSignals = (Enum.GetValues(typeof(TDownstreamUpStreamSignalBitScheme)) as TDownstreamUpStreamSignalBitScheme[]).ToList().AsReadOnly();
+            var downstreamDownstreamSignals = (Enum.GetValues(typeof(TDownstreamDownstreamSignalBitScheme)) as TDownstreamDownstreamSignalBitScheme[]).ToList().AsReadOnly();
 
            // Rows are added in bulk while layout is suspended, so the panels lay out once at
            // ResumeLayout instead of once per row.
            this.SuspendLayout();  // 告诉WinForm：现在要加很多控件
 
-            for (int i = 0; i < ListUpstreamSignal.Count; i++)
+            for (int i = 0; i < upstreamUpStreamSignals.Count; i++)
             {
                 // The upstream and downstream enums are paired by position, so the enum at index i
                 // in the upstream list and the one in the downstream list feed the same row. The
                 // second enum must have at least as many members as the first, or the indexer
                 // throws on load.
-                flpUpStream.Controls.Add(new UcUpStreamItem<TUpstreamUpStreamSignalBitScheme, TUpstreamDownstreamSignalBitScheme, TDownstreamUpStreamSignalBitScheme, TDownstreamDownstreamSignalBitScheme, TJobData>(_linkSignalManager, ListUpstreamSignal[i], ListDownstreamSignal[i], false, false));
+                flpUpStream.Controls.Add(new UcUpStreamItem<TUpstreamUpStreamSignalBitScheme, TUpstreamDownstreamSignalBitScheme, TDownstreamUpStreamSignalBitScheme, TDownstreamDownstreamSignalBitScheme, TJobData>(_linkSignalManager, upstreamUpStreamSignals[i], downstreamUpStreamSignals[i], false, false));
             }
 
-            for (int i = 0; i < ListDownstreamLinkSignal.Count; i++)
+            for (int i = 0; i < downstreamDownstreamSignals.Count; i++)
             {
                 // These rows also pair by position: the downstream-downstream enum drives the
                 // loop, and the upstream-downstream enum must have at least as many members.
-                flpDownStream.Controls.Add(new UcDownStreamItem<TUpstreamUpStreamSignalBitScheme, TUpstreamDownstreamSignalBitScheme, TDownstreamUpStreamSignalBitScheme, TDownstreamDownstreamSignalBitScheme, TJobData>(_linkSignalManager, ListDownstreamLinkSignal[i], ListUpstreamLinkSignal[i], false, true));
+                flpDownStream.Controls.Add(new UcDownStreamItem<TUpstreamUpStreamSignalBitScheme, TUpstreamDownstreamSignalBitScheme, TDownstreamUpStreamSignalBitScheme, TDownstreamDownstreamSignalBitScheme, TJobData>(_linkSignalManager, downstreamDownstreamSignals[i], upstreamDownstreamSignals[i], false, true));
             }
 
             this.ResumeLayout();  // 一次性布局

@@ -30,10 +30,9 @@ namespace Garretor.CIM.UI.UserControls.LinkSignals
             if (!DesignMode)
             {
                 slbSignal.Text = this._signalBitScheme.ToString();
-                slbSignal.Text = this._signalBitScheme.ToString();
                 // The row subscribes on load and unsubscribes on Disposed, so a discarded row does
                 // not keep receiving signal events from the manager.
-                _linkSignalManager.UpstreamSignalChanged += LinkSignalManager_UpstreamSignalChanged; ;
+                _linkSignalManager.UpstreamSignalChanged += LinkSignalManager_UpstreamSignalChanged;
                 this.Disposed += UcUpStreamItem_Disposed;
             }
             base.OnLoad(e);
