@@ -25,7 +25,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         private readonly IWorkLayoutsManager<TJobData> _workLayoutsManager;
         private readonly WorkLayoutConfig _workLayoutConfig;
 
-        private readonly SolidBrush _selectedBush;
+        private readonly SolidBrush _selectedBrush;
 
         private bool _isSelected = false;
         public bool IsSelected
@@ -74,7 +74,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             _workLayoutsManager = workLayoutsManager;
             _workLayoutConfig = workLayoutsManager.GetWorkLayoutConfig();
 
-            _selectedBush = new SolidBrush(Color.DarkBlue);
+            _selectedBrush = new SolidBrush(Color.DarkBlue);
 
             InitializeComponent();
 
@@ -128,9 +128,9 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             {
                 // With checkGroup, this slot stays selected unless another slot in its group is
                 // already selected, so a group is never left with none selected by this path.
-                var xx = _workLayoutsManager.GetUcJobDataInfoList().Cast<UcJobDataInfo<TJobData, TFrmPopupUpdate>>();
+                var jobDataInfos = _workLayoutsManager.GetUcJobDataInfoList().Cast<UcJobDataInfo<TJobData, TFrmPopupUpdate>>();
 
-                if (xx.Where(w => w.Group.Equals(this.Group) && w != this && w.IsSelected).ToList().Count > 0) // 如果已经有包含相同LotID的選擇取消
+                if (jobDataInfos.Where(w => w.Group.Equals(this.Group) && w != this && w.IsSelected).ToList().Count > 0) // 如果已经有包含相同LotID的選擇取消
                 {
                     this._isSelected = false;
                 }
@@ -180,7 +180,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         {
             if (this.IsSelected)
             {
-                e.Graphics.FillRectangle(_selectedBush, ClientRectangle);
+                e.Graphics.FillRectangle(_selectedBrush, ClientRectangle);
             }
 
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -279,7 +279,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             }
             if (disposing)
             {
-                _selectedBush.Dispose();
+                _selectedBrush.Dispose();
             }
             base.Dispose(disposing);
         }

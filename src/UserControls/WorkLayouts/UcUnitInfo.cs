@@ -33,13 +33,13 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             tableLayoutPanel.SetDoubleBuffered(true);
             // The unit unsubscribes from the manager's DataChanged when disposed, so the manager
             // does not keep calling a disposed control.
-            this.Disposed += UcWorkItem_Disposed;
+            this.Disposed += UcUnitInfo_Disposed;
 
             this._workLayoutsManager.DataChanged += WorkLayoutsManager_DataChanged;
         }
 
 
-        private void UcWorkItem_Disposed(object sender, EventArgs e)
+        private void UcUnitInfo_Disposed(object sender, EventArgs e)
         {
             this._workLayoutsManager.DataChanged -= WorkLayoutsManager_DataChanged;
         }

@@ -138,12 +138,12 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         {
         }
 
-        private void SetAllSignalLabel(int bV = 100, int pV = 100, int dV = 100, int eV = 100)
+        private void SetAllSignalLabel(int both = 100, int prodlOnly = 100, int dataOnly = 100, int empty = 100)
         {
-            slBoth.Width = bV;
-            slProdlOnly.Width = pV;
-            slDataOnly.Width = dV;
-            slEmpty.Width = eV;
+            slBoth.Width = both;
+            slProdlOnly.Width = prodlOnly;
+            slDataOnly.Width = dataOnly;
+            slEmpty.Width = empty;
         }
 
         private void SetAllButton(int remove = 75, int recovery = 90, int request = 90, int transfer = 90, int jobHistory = 120)
@@ -253,8 +253,8 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
         {
             if (!this.IsAutoMode)
             {
-                using var frmRequest = new TFrmPopupTransfer();
-                frmRequest.ShowDialog(this);
+                using var frmTransfer = new TFrmPopupTransfer();
+                frmTransfer.ShowDialog(this);
             }
         }
 

@@ -2,7 +2,6 @@ using Garretor.CIM.Entities.WorkLayouts;
 using Garretor.CIM.Managers.WorkLayouts;
 using Garretor.CIM.UI.Forms;
 using Garretor.Windows;
-using Microsoft.Extensions.Hosting;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -111,7 +110,7 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             }
 
             // サービス起動
-            _ = ((IHostedService)this._workLayoutsManager).StartAsync(default);
+            _ = this._workLayoutsManager.StartAsync(default);
 
             // Subscribed only after the first start, so visibility changes before Load do not
             // start or stop the service.
@@ -127,12 +126,12 @@ namespace Garretor.CIM.UI.UserControls.WorkLayouts
             if (this.Visible)
             {
                 // サービス起動
-                _ = ((IHostedService)this._workLayoutsManager).StartAsync(default);
+                _ = this._workLayoutsManager.StartAsync(default);
             }
             else
             {
                 // 非表示の場合サービス終了
-                _ = ((IHostedService)this._workLayoutsManager).StopAsync(default);
+                _ = this._workLayoutsManager.StopAsync(default);
             }
         }
 
