@@ -69,7 +69,7 @@ public class UcCCLinkAddress : ThemeUserControl
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private async void UcCimAddress_Load(object sender, EventArgs e)
+    private async void UcCCLinkAddress_Load(object sender, EventArgs e)
     {
         // InitUI runs before the DesignMode check, so the tree and grid get their look in the
         // designer too. In the designer, no file is read.
@@ -175,7 +175,7 @@ public class UcCCLinkAddress : ThemeUserControl
             // 实例化
             using (StreamReader sr = new StreamReader(fs, Encoding.UTF8))
             {
-                fileText = sr.ReadToEnd().ToString();
+                fileText = sr.ReadToEnd();
             }
         }
         return fileText;
@@ -583,7 +583,7 @@ public class UcCCLinkAddress : ThemeUserControl
 
             // The text is drawn in e.Bounds, while the fill uses the node's own bounds. Inflate
             // with 0, 0 returns the rectangle unchanged.
-            e.Graphics.DrawString(e.Node.Text, e.Node.TreeView.Font, Brushes.White, Rectangle.Inflate(e.Bounds, 0, 0));
+            e.Graphics.DrawString(e.Node.Text, e.Node.TreeView.Font, Brushes.White, e.Bounds);
         }
         else
         {
@@ -805,7 +805,7 @@ public class UcCCLinkAddress : ThemeUserControl
 
         if (model.PropertyType.Name.StartsWith(nameof(ActionAddressPacket<CCLinkAddress>)))
         {
-            var packets = new List<Garretor.Comms.Communicators.Addresses.ActionAddressPacket<CCLinkAddress>>();
+            var packets = new List<ActionAddressPacket<CCLinkAddress>>();
             foreach (TreeNode subTreeNode in treeNode.Nodes)
             {
                 SetAddressModel subModel = subTreeNode.Tag as SetAddressModel;
@@ -832,7 +832,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.EventBitArea,
-                        Address = new Garretor.Comms.RegisterAddress
+                        Address = new RegisterAddress
                         {
                             Address = addressPacket.EventBitAddress.ToInt32(),
                             BitLocation = 0
@@ -844,7 +844,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.EventAckArea,
-                        Address = new Garretor.Comms.RegisterAddress
+                        Address = new RegisterAddress
                         {
                             Address = addressPacket.EventAckAddress.ToInt32(),
                             BitLocation = 0
@@ -857,7 +857,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.DataInputArea,
-                        Address = new Garretor.Comms.RegisterAddress
+                        Address = new RegisterAddress
                         {
                             Address = addressPacket.DataInputAddress.ToInt32(),
                             BitLocation = 0
@@ -874,7 +874,7 @@ public class UcCCLinkAddress : ThemeUserControl
         }
         else if (model.PropertyType.Name.StartsWith(nameof(IndexAddressPacket<CCLinkAddress>)))
         {
-            var packets = new List<Garretor.Comms.Communicators.Addresses.IndexAddressPacket<CCLinkAddress>>();
+            var packets = new List<IndexAddressPacket<CCLinkAddress>>();
 
             foreach (TreeNode subTreeNode in treeNode.Nodes)
             {
@@ -895,7 +895,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.EventIndexArea,
-                        Address = new Garretor.Comms.RegisterAddress
+                        Address = new RegisterAddress
                         {
                             Address = addressPacket.EventIndexAddress.ToInt32(),
                             BitLocation = 0
@@ -907,7 +907,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.DataInputArea,
-                        Address = new Garretor.Comms.RegisterAddress
+                        Address = new RegisterAddress
                         {
                             Address = addressPacket.DataInputAddress.ToInt32(),
                             BitLocation = 0
@@ -951,7 +951,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.EventBitArea,
-                        Address = new Garretor.Comms.RegisterAddress
+                        Address = new RegisterAddress
                         {
                             Address = addressPacket.EventBitAddress.ToInt32(),
                             BitLocation = 0
@@ -963,7 +963,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.EventAckArea,
-                        Address = new Garretor.Comms.RegisterAddress
+                        Address = new RegisterAddress
                         {
                             Address = addressPacket.EventAckAddress.ToInt32(),
                             BitLocation = 0
@@ -976,7 +976,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.DataInputArea,
-                        Address = new Garretor.Comms.RegisterAddress
+                        Address = new RegisterAddress
                         {
                             Address = addressPacket.DataInputAddress.ToInt32(),
                             BitLocation = 0
@@ -988,7 +988,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.DataReturnArea,
-                        Address = new Garretor.Comms.RegisterAddress
+                        Address = new RegisterAddress
                         {
                             Address = addressPacket.DataReturnAddress.ToInt32(),
                             BitLocation = 0
@@ -1020,7 +1020,7 @@ public class UcCCLinkAddress : ThemeUserControl
                     Value = new CCLinkAddress
                     {
                         Area = addressPacket.DataInputArea,
-                        Address = new Comms.RegisterAddress() { Address = addressPacket.DataInputAddress.ToInt32(), BitLocation = 0 }
+                        Address = new RegisterAddress { Address = addressPacket.DataInputAddress.ToInt32(), BitLocation = 0 }
                     }
                 };
 
@@ -1067,7 +1067,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.EventBitArea,
-                    Address = new Garretor.Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.EventBitAddress.ToInt32(),
                         BitLocation = 0
@@ -1079,7 +1079,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.EventAckArea,
-                    Address = new Garretor.Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.EventAckAddress.ToInt32(),
                         BitLocation = 0
@@ -1092,7 +1092,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.DataInputArea,
-                    Address = new Garretor.Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.DataInputAddress.ToInt32(),
                         BitLocation = 0
@@ -1122,7 +1122,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.EventIndexArea,
-                    Address = new Garretor.Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.EventIndexAddress.ToInt32(),
                         BitLocation = 0
@@ -1134,7 +1134,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.DataInputArea,
-                    Address = new Garretor.Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.DataInputAddress.ToInt32(),
                         BitLocation = 0
@@ -1172,7 +1172,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.EventBitArea,
-                    Address = new Garretor.Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.EventBitAddress.ToInt32(),
                         BitLocation = 0
@@ -1184,7 +1184,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.EventAckArea,
-                    Address = new Garretor.Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.EventAckAddress.ToInt32(),
                         BitLocation = 0
@@ -1197,7 +1197,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.DataInputArea,
-                    Address = new Garretor.Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.DataInputAddress.ToInt32(),
                         BitLocation = 0
@@ -1210,7 +1210,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.DataReturnArea,
-                    Address = new Garretor.Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.DataReturnAddress.ToInt32(),
                         BitLocation = 0
@@ -1236,7 +1236,7 @@ public class UcCCLinkAddress : ThemeUserControl
                 Value = new CCLinkAddress
                 {
                     Area = addressPacket.DataInputArea,
-                    Address = new Comms.RegisterAddress
+                    Address = new RegisterAddress
                     {
                         Address = addressPacket.DataInputAddress.ToInt32(),
                         BitLocation = 0
@@ -1489,7 +1489,7 @@ public class UcCCLinkAddress : ThemeUserControl
             this.Controls.Add(this.tabMain);
             this.Name = "UcSetAddress";
             this.Size = new System.Drawing.Size(800, 500);
-            this.Load += new System.EventHandler(this.UcCimAddress_Load);
+            this.Load += new System.EventHandler(this.UcCCLinkAddress_Load);
             this.tabEditor.ResumeLayout(false);
             this.tlpTreeView.ResumeLayout(false);
             this.tableLayoutPanel1.ResumeLayout(false);
