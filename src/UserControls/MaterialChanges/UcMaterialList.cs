@@ -80,7 +80,7 @@ namespace Garretor.CIM.UI.UserControls.MaterialChanges
         private void UcMaterialList_Load(object sender, EventArgs e)
         {
             var item = new UcMaterialItem<TMaterialUsing>(0, string.Empty);
-            var rowCount = (int)Math.Ceiling(MaterialLocations.Count / 3.00);
+            var rowCount = (int)Math.Ceiling(MaterialLocations.Count / (double)this.tlpMaterialItemList.ColumnCount);
             panelContainer.Height = (item.Height + 15) * rowCount + 20 + Compensation;
             this.tlpMaterialItemList.RowCount = rowCount;
 
